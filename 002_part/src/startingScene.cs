@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+/// <summary>
+/// Opens the loading doors as soon as the scene starts.
+/// </summary>
+[Serializable]
+public class startingScene : MonoBehaviour
+{
+    public animationControler cont;
+    public virtual void Start() {
+        // Requires an object named "MyCanvas" with an animationControler.
+        cont = (animationControler) GameObject.Find("MyCanvas").GetComponent(typeof(animationControler));
+        cont.open_doors();
+    }
+    public virtual void Update() {
+    }
+    public virtual void Main() {
+    }
+}
