@@ -57,8 +57,8 @@ public override void Update() {
 	
 }
 public override void flip_reset() {
-	if ( transform.localRotation.z >= 178) {
-		if (transform.localRotation.z < 360) {
+	if ( transform.localEulerAngles.z >= 178) {
+		if (transform.localEulerAngles.z < 360) {
 		
 	    // Zeroing velocities stops the righted car from keeping its tumble.
 	    rigidbody.velocity = Vector3.zero;
