@@ -148,7 +148,8 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal float resumeAt;
-		internal int frame = Engine.frameCount;
+		/// <summary>The frame of its last step: a coroutine resumes at most once a frame.</summary>
+		internal int frame;
 		internal bool done;
 
 		internal void Step()
