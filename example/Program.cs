@@ -65,8 +65,7 @@ public static class Host
 		int dot = command.LastIndexOf('.');
 		if (dot < 0) return false;
 		string type = command.Substring(0, dot);
-		MonoBehaviour target = Engine.Objects.Where(g => g.activeSelf).SelectMany(g => g.GetComponents<MonoBehaviour>())
-			.FirstOrDefault(b => b.GetType().Name == type);
+		MonoBehaviour target = Engine.Behaviours().FirstOrDefault(b => b.GetType().Name == type);
 		MethodInfo method = target?.GetType().GetMethod(command.Substring(dot + 1), Type.EmptyTypes);
 		if (method == null) return false;
 		try {

@@ -285,8 +285,11 @@ namespace UnityEngine
 				Send(b, message, new Collision { gameObject = other });
 		}
 
-		static List<MonoBehaviour> Live(bool started) => objects.Where(g => g.active).SelectMany(g => g.components)
-			.OfType<MonoBehaviour>().Where(b => !b.destroyed && b.enabled && b.started == started).ToList();
+		/// <summary>The scripts on active scene objects.</summary>
+		public static IEnumerable<MonoBehaviour> Behaviours() => objects.Where(g => g.active).SelectMany(g => g.components).OfType<MonoBehaviour>();
+
+		static List<MonoBehaviour> Live(bool started) =>
+			Behaviours().Where(b => !b.destroyed && b.enabled && b.started == started).ToList();
 
 		/// <summary>One frame of the player loop.</summary>
 		public static void Frame(float seconds = 0.02f)
@@ -294,7 +297,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in objects.Where(g => g.active).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => !b.awoken).ToList()) {
+			foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken).ToList()) {
 				b.awoken = true;
 				Send(b, "Awake");
 				if (b.enabled && !b.destroyed) Send(b, "OnEnable");
