@@ -1,5 +1,5 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): no ad network and no video. Initialize makes an
-// ad ready; Show reports the ad as watched to its end, as a test-mode ad does. Only a test sets another result.
+// ad ready, unless a test sets it offline; Show reports the ad as watched to its end, as a test-mode ad does. Only a test sets another result.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -16,14 +16,16 @@ namespace UnityEngine.Advertisements
 		static bool initialized;
 		/// <summary>The result the next ads report; tests alone change it.</summary>
 		public static ShowResult result = ShowResult.Finished;
+		/// <summary>No network: initialised, yet no ad gets ready; tests alone set it.</summary>
+		public static bool offline;
 
 		public static void Initialize(string gameId, bool testMode) => initialized = true;
-		public static bool isReady(string placementId) => initialized;
+		public static bool isReady(string placementId) => initialized && !offline;
 		public static void Show(string placementId, ShowOptions options) => options?.resultCallback?.Invoke(result);
 
 		internal static void Reset()
 		{
-			initialized = false;
+			initialized = offline = false;
 			result = ShowResult.Finished;
 		}
 	}

@@ -110,6 +110,11 @@ public class RuleTests : GameTest
 		Advertisement.result = ShowResult.Skipped;
 		Run("doors_controller.choose_next", "wait 1.6");
 		Assert.Equal("TheCity", Engine.Scene);
+		Host.Start();
+		Tracks();
+		Advertisement.offline = true;
+		Run("doors_controller.choose_next", "wait 6.6");
+		Assert.Equal("TheCity", Engine.Scene);
 	}
 
 	[Fact]

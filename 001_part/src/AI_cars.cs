@@ -7,7 +7,7 @@ public class AI_cars : MonoBehaviour {
 
 	/// <summary>
 	/// Shared by every mode: free mode steps it through 1..3, the level modes through 1..2, and
-	/// switching mode keeps the current value.
+	/// switching mode keeps the current value; a level right arrow brings a 3 back to 2.
 	/// </summary>
 	int counter = 1;
 	// Use this for initialization
@@ -72,6 +72,8 @@ public class AI_cars : MonoBehaviour {
 		// Counter 1 maps to Easy and 2 to Hard.
 		if (counter < 2) {
 			counter = counter + 1;
+		} else {
+			counter = 2;
 		}
 		
 		if (counter == 1) {
@@ -87,6 +89,8 @@ public class AI_cars : MonoBehaviour {
 	public void RightArrow_Hitconesenemies() {
 		if (counter < 2) {
 			counter = counter + 1;
+		} else {
+			counter = 2;
 		}
 		
 		if (counter == 1) {
@@ -102,6 +106,8 @@ public class AI_cars : MonoBehaviour {
 	public void RightArrow_tracks() {
 		if (counter < 2) {
 			counter = counter + 1;
+		} else {
+			counter = 2;
 		}
 		
 		if (counter == 1) {

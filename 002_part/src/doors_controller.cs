@@ -80,8 +80,13 @@ public class doors_controller : MonoBehaviour
         PlayerPrefs.SetString("gui", "yes");
     }
     public virtual IEnumerator ShowAdWhenReady() {
-        while (!Advertisement.isReady(this.zoneID)) yield return null;
-        Advertisement.Show(this.zoneID, this.options);
+        // Waits at most 5 seconds for an ad; with none ready (offline, say) the city loads as on a
+        // failed ad, so the game doesn't stay behind closed doors.
+        float timer;
+        timer = Time.time + 5f;
+        while (!Advertisement.isReady(this.zoneID) && Time.time < timer) yield return null;
+        if (Advertisement.isReady(this.zoneID)) Advertisement.Show(this.zoneID, this.options);
+        else HandleShowResult(ShowResult.Failed);
         Debug.LogError("SHowADDDDD");
     }
     public virtual IEnumerator MyWaitFunction_city(float delay) {
