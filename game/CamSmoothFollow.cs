@@ -15,9 +15,9 @@ public class CamSmoothFollow:MonoBehaviour
   public int point;
   public GameObject camera_Start;
   public bool check = false;
-  public object smooth;
+  public int smooth;
   public string selected_car;
-  public object Scamera;
+  public int Scamera;
   public Transform W;
   public Transform S;
   public Transform T;
@@ -52,14 +52,14 @@ public class CamSmoothFollow:MonoBehaviour
     point = PlayerPrefs.GetInt("camera");
     // Resetting the pref to 0 makes these switches happen once. Preset 2 is never reset, so it is
     // reapplied every frame.
-    if (point == 1 && object.Equals(smooth, 1))
+    if (point == 1 && smooth == 1)
     {
       target = W;
       PlayerPrefs.SetInt("camera", 0);
       ((CamSmoothFollow)gameObject.GetComponent(typeof(CamSmoothFollow))).enabled = true;
     }
 
-    if (point == 2 && object.Equals(smooth, 0) && check)
+    if (point == 2 && smooth == 0 && check)
     {
       target = camera_Start.transform;
     }

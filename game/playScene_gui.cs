@@ -6,7 +6,7 @@ using UnityEngine;
 [Serializable]
 public class playScene_gui : MonoBehaviour
 {
-    public object switcher;
+    public int switcher;
     public CamSmoothFollow CamSmooth;
     public GameObject leaderobcanvas;
     public virtual void Start() {
@@ -20,41 +20,38 @@ public class playScene_gui : MonoBehaviour
     /// branch and leaves everything unchanged.
     /// </summary>
     public virtual void cameraSwitcher() {
-        {
-            object _switch1 = switcher;
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(_switch1, 1)) {
-                // Sets fields on the CamSmooth reference but enables the component on this object,
-                // which may be a different instance.
-                CamSmooth.distance = 3;
-                CamSmooth.height = 1;
-                CamSmooth.smoothTime = 0.25f;
-                (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
-                switcher = 2;
-            } else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(_switch1, 2)) {
-                (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
-                switcher = 3;
-                CamSmooth.smoothTime = 0.25f;
-            } else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(_switch1, 3)) {
-                CamSmooth.distance = 4;
-                CamSmooth.height = 1.5f;
-                CamSmooth.smoothTime = 0.25f;
-                (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
-                switcher = 4;
-            } else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(_switch1, 4)) {
-                // Both far presets use a smoothTime of 1 against 0.25 for the close ones, giving a
-                // slower trailing view.
-                CamSmooth.distance = 18;
-                CamSmooth.height = 25;
-                CamSmooth.smoothTime = 1;
-                (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
-                switcher = 5;
-            } else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(_switch1, 5)) {
-                CamSmooth.distance = 18;
-                CamSmooth.height = 10;
-                CamSmooth.smoothTime = 1;
-                (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
-                switcher = 1;
-            }
+        if (switcher == 1) {
+            // Sets fields on the CamSmooth reference but enables the component on this object,
+            // which may be a different instance.
+            CamSmooth.distance = 3;
+            CamSmooth.height = 1;
+            CamSmooth.smoothTime = 0.25f;
+            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            switcher = 2;
+        } else if (switcher == 2) {
+            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
+            switcher = 3;
+            CamSmooth.smoothTime = 0.25f;
+        } else if (switcher == 3) {
+            CamSmooth.distance = 4;
+            CamSmooth.height = 1.5f;
+            CamSmooth.smoothTime = 0.25f;
+            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            switcher = 4;
+        } else if (switcher == 4) {
+            // Both far presets use a smoothTime of 1 against 0.25 for the close ones, giving a
+            // slower trailing view.
+            CamSmooth.distance = 18;
+            CamSmooth.height = 25;
+            CamSmooth.smoothTime = 1;
+            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            switcher = 5;
+        } else if (switcher == 5) {
+            CamSmooth.distance = 18;
+            CamSmooth.height = 10;
+            CamSmooth.smoothTime = 1;
+            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            switcher = 1;
         }
     }
     public virtual void exitleader() {

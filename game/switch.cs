@@ -7,8 +7,8 @@ using UnityEngine;
 [Serializable]
 public class @switch : MonoBehaviour
 {
-    public object point;
-    public object load;
+    public int point;
+    public int load;
     public virtual void Start() {
         // Resets "load" so the value 11 left over from an earlier scene does not act here.
         PlayerPrefs.SetInt("load", 0);
@@ -17,23 +17,23 @@ public class @switch : MonoBehaviour
         point = PlayerPrefs.GetInt("camera");
         load = PlayerPrefs.GetInt("load");
         // A "load" value of 11 disables following once and is then cleared back to 0.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(load, 11)) {
+        if (load == 11) {
             (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
             PlayerPrefs.SetInt("load", 0);
         }
         // This runs after the load check, so a "camera" value of 1, 3, 4 or 5 re-enables the
         // component in the same frame.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(point, 1))
+        if (point == 1)
             (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
         // Only camera value 2 keeps following off; any value outside 1 to 5 leaves the current
         // state unchanged.
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(point, 2))
+        if (point == 2)
             (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(point, 3))
+        if (point == 3)
             (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(point, 4))
+        if (point == 4)
             (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(point, 5))
+        if (point == 5)
             (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
     }
     public virtual void Main() {
