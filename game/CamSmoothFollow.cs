@@ -56,7 +56,7 @@ public class CamSmoothFollow:MonoBehaviour
     {
       target = W;
       PlayerPrefs.SetInt("camera", 0);
-      ((CamSmoothFollow)gameObject.GetComponent(typeof(CamSmoothFollow))).enabled = true;
+      GetComponent<CamSmoothFollow>().enabled = true;
     }
 
     if (point == 2 && smooth == 0 && check)

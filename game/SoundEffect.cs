@@ -12,7 +12,7 @@ public class SoundEffect : MonoBehaviour
     public Sprite two;
     private SpriteRenderer spritesource;
     public virtual void Start() {
-        spritesource = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
+        spritesource = GetComponent<SpriteRenderer>();
         if (spritesource.sprite == null)
             spritesource.sprite = one;
         // Check true means the next click plays; a click while playing pauses.

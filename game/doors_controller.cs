@@ -18,10 +18,10 @@ public class doors_controller : MonoBehaviour
     }
     public virtual void Start() {
         options = new ShowOptions();
-        options.resultCallback = new System.Action<ShowResult>(this.HandleShowResult);
+        options.resultCallback = HandleShowResult;
         // Requires an object named "MyCanvas" carrying an animationControler; Find returns null
         // otherwise and open_doors throws.
-        load_doors = (animationControler) GameObject.Find("MyCanvas").GetComponent("animationControler");
+        load_doors = GameObject.Find("MyCanvas").GetComponent<animationControler>();
         load_doors.open_doors();
         // The flags stay as they were until 1.3 seconds after the doors start opening.
         StartCoroutine(this.MyWaitFunction_wait(1.3f));

@@ -26,17 +26,17 @@ public class playScene_gui : MonoBehaviour
             CamSmooth.distance = 3;
             CamSmooth.height = 1;
             CamSmooth.smoothTime = 0.25f;
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
             switcher = 2;
         } else if (switcher == 2) {
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
+            GetComponent<CamSmoothFollow>().enabled = false;
             switcher = 3;
             CamSmooth.smoothTime = 0.25f;
         } else if (switcher == 3) {
             CamSmooth.distance = 4;
             CamSmooth.height = 1.5f;
             CamSmooth.smoothTime = 0.25f;
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
             switcher = 4;
         } else if (switcher == 4) {
             // Both far presets use a smoothTime of 1 against 0.25 for the close ones, giving a
@@ -44,13 +44,13 @@ public class playScene_gui : MonoBehaviour
             CamSmooth.distance = 18;
             CamSmooth.height = 25;
             CamSmooth.smoothTime = 1;
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
             switcher = 5;
         } else if (switcher == 5) {
             CamSmooth.distance = 18;
             CamSmooth.height = 10;
             CamSmooth.smoothTime = 1;
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
             switcher = 1;
         }
     }

@@ -15,7 +15,7 @@ public class start_gui : MonoBehaviour
         // Requires an object named "GameMusic"; without this the music would stop on every scene
         // load.
         UnityEngine.Object.DontDestroyOnLoad(sound);
-        load_doors = (animationControler) GameObject.Find("MyCanvas").GetComponent("animationControler");
+        load_doors = GameObject.Find("MyCanvas").GetComponent<animationControler>();
     }
     public virtual void Update() {
     }

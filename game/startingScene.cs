@@ -9,7 +9,7 @@ public class startingScene : MonoBehaviour
     public animationControler cont;
     public virtual void Start() {
         // Requires an object named "MyCanvas" with an animationControler.
-        cont = (animationControler) GameObject.Find("MyCanvas").GetComponent(typeof(animationControler));
+        cont = GameObject.Find("MyCanvas").GetComponent<animationControler>();
         cont.open_doors();
     }
     public virtual void Update() {

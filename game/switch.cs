@@ -18,23 +18,23 @@ public class @switch : MonoBehaviour
         load = PlayerPrefs.GetInt("load");
         // A "load" value of 11 disables following once and is then cleared back to 0.
         if (load == 11) {
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
+            GetComponent<CamSmoothFollow>().enabled = false;
             PlayerPrefs.SetInt("load", 0);
         }
         // This runs after the load check, so a "camera" value of 1, 3, 4 or 5 re-enables the
         // component in the same frame.
         if (point == 1)
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
         // Only camera value 2 keeps following off; any value outside 1 to 5 leaves the current
         // state unchanged.
         if (point == 2)
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = false;
+            GetComponent<CamSmoothFollow>().enabled = false;
         if (point == 3)
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
         if (point == 4)
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
         if (point == 5)
-            (((CamSmoothFollow) this.gameObject.GetComponent(typeof(CamSmoothFollow)))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
     }
     public virtual void Main() {
     }

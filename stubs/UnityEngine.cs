@@ -84,7 +84,6 @@ namespace UnityEngine
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.active && g.name == name);
 
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
@@ -106,7 +105,6 @@ namespace UnityEngine
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public Transform transform => gameObject.transform;
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		internal Component CloneTo(GameObject owner)
