@@ -89,7 +89,6 @@ public class CamSmoothFollow:MonoBehaviour
 
     if (PlayerPrefs.GetString("freeze").Equals("yes"))
     {
-      float wheelDecrease = PlayerPrefs.GetFloat("freezee");
       // A 0.016 s frame gives 16 s, so the camera barely moves while frozen.
       smoothTime = (Time.deltaTime) * 1000;
     }

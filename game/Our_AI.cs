@@ -63,14 +63,12 @@ public override void flip_reset() {
 	    // Zeroing velocities stops the righted car from keeping its tumble.
 	    rigidbody.velocity = Vector3.zero;
 	    rigidbody.angularVelocity = Vector3.zero;
-	    int euler = 0 ;
-	    Vector3 tempName = transform.localEulerAngles;
-	    tempName.x = euler ;
-	    transform.localEulerAngles = tempName;
-	    int euler2 = 0 ;
-	    Vector3 tempName2 = transform.localEulerAngles;
-	    tempName2.z = euler2 ;
-	    transform.localEulerAngles = tempName2;
+	    Vector3 angles = transform.localEulerAngles;
+	    angles.x = 0;
+	    transform.localEulerAngles = angles;
+	    angles = transform.localEulerAngles;
+	    angles.z = 0;
+	    transform.localEulerAngles = angles;
 	    transform.position = transform.position + new Vector3(0, 1.6f, 0);
 		}
 	}
