@@ -7,7 +7,7 @@ using UnityEngine;
 public class SoundEffect : MonoBehaviour
 {
     public GameObject Sound;
-    private bool Check;
+    private bool paused;
     public Sprite one;
     public Sprite two;
     private SpriteRenderer spritesource;
@@ -15,20 +15,20 @@ public class SoundEffect : MonoBehaviour
         spritesource = GetComponent<SpriteRenderer>();
         if (spritesource.sprite == null)
             spritesource.sprite = one;
-        // Check true means the next click plays; a click while playing pauses.
-        Check = true;
+        // While paused the next click plays; a click while playing pauses.
+        paused = true;
     }
     public virtual void Update() {
     }
     public virtual void OnClick() {
-        if (!Check) {
+        if (!paused) {
             Sound.audio.Pause();
-            Check = true;
+            paused = true;
             if (spritesource.sprite == one)
                 spritesource.sprite = two;
         } else {
             Sound.audio.Play();
-            Check = false;
+            paused = false;
             if (spritesource.sprite != one)
                 spritesource.sprite = one;
         }
